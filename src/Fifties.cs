@@ -1,0 +1,17 @@
+public enum Fifties {
+	Cb = 0,
+	Gb = 1,
+	Db = 2,
+	Ab = 3,
+	Eb = 4,
+	Bb = 5,
+	F = 6,
+	C = 7,
+	G = 8,
+	D = 9,
+	A = 10,
+	E = 11,
+	B = 12,
+	Fs = 13,
+	Cs = 14,
+}

@@ -1,0 +1,4 @@
+public enum GameModes {
+	Carrer = 0,
+	Practice = 1,
+}

@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class NoteButton : MonoBehaviour {
+	
+	public Notes note;
+	public Accidents accident;
+	public IntervalQuality interval;
+
+
+	TextMesh nameOfButton;
+	public string scene;
+	
+	void Start() {
+		
+		string acci = string.Empty;
+
+		TouchController.AddTouchProcessor(typeof(ButtonTouchProcessor));
+	
+		gameObject.layer = LayerMask.NameToLayer(ButtonTouchProcessor.layerName);
+		
+		nameOfButton = GetComponentInChildren<TextMesh>();
+		
+		if(accident == Accidents.Natural) {
+			acci = string.Empty;
+		}
+		if(accident == Accidents.Sharp) {
+			acci = "#";
+		}
+		if(accident == Accidents.Flat) {
+			acci = "b";
+		}
+		nameOfButton.text = note.ToString() + acci;
+	}
+	
+	void OnTap() {
+		Options.Accidents = accident;
+		Options.Note = note;
+		Application.LoadLevel(scene);	
+	}
+	
+}

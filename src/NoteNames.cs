@@ -1,0 +1,7 @@
+public class NoteNames
+{
+	public static readonly string[] Names = new string[] 
+	{
+		"Dó", "Ré", "Mi", "Fá", "Sol", "Lá", "Si"
+	};
+}

@@ -1,0 +1,5 @@
+public enum Sequence {
+	Trird = 0,
+	Quint = 1,
+	Seventh = 2,
+}

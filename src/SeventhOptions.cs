@@ -1,0 +1,6 @@
+public enum SeventhOptions {
+	None = 0,
+	Small = 1,
+	Major = 2,
+	Minor = 3,
+}

@@ -1,0 +1,4 @@
+public enum ThirdOptions {
+	Major = 0,
+	Minor = 1,
+}
