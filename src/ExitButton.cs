@@ -9,8 +9,7 @@ public class ExitButton : MonoBehaviour
 
     void Awake()
     {
-        // Starts hidden together with its alert.
-        gameObject.SetActiveRecursively(false);
+        // The alert starts hidden.
         alert.gameObject.SetActiveRecursively(false);
     }
 

@@ -1,5 +1,5 @@
 public enum QuintOptions {
-	Just = 0,
+	Natural = 0,
 	Incresed = 1,
 	Small = 2,
 }

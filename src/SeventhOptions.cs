@@ -1,5 +1,5 @@
 public enum SeventhOptions {
-	None = 0,
+	Natural = 0,
 	Small = 1,
 	Major = 2,
 	Minor = 3,

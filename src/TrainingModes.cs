@@ -1,0 +1,4 @@
+public enum TrainingModes {
+	Visual = 0,
+	Hearing = 1,
+}
