@@ -55,7 +55,7 @@ public class TouchController : MonoBehaviour {
 		Vector2 delta = position - lastPosition;
 		lastPosition = position;
 		if (!blocked && Time.frameCount > ignoreUntilFrame)
-			foreach (TouchProcessor p in processors.ToArray())
+			foreach (TouchProcessor p in processors)
 				if (p.ProcessTouch(0, position, delta, phase))
 					break;
 

@@ -23,10 +23,12 @@ public class ProfileTests : Scene {
 		Profile.Create();
 		Profile.SetString("Name", "Bia");
 		Profile.Switch(0);
+		Profile.Switch(1);
 		Tap(Button<ProfileDeleteCancelButton>());
-		Assert.Equal("Bia", Profile.GetString("Name"));
+		Assert.Equal("Ana", Profile.GetString("Name"));
 		Assert.Equal("SwitchProfile", Application.loadedLevelName);
 
+		Profile.Switch(1);
 		Tap(Button<ProfileDeleteButton>());
 		Assert.Equal(new[] { 0 }, Profile.IdsList);
 		Assert.Equal("Ana", Profile.GetString("Name"));

@@ -119,7 +119,7 @@ namespace UnityEngine {
 
 		bool Broadcast(string methodName) {
 			bool received = Receive(methodName);
-			foreach (Transform child in transform.children.ToArray())
+			foreach (Transform child in transform.children)
 				received |= child.gameObject.Broadcast(methodName);
 			return received;
 		}
@@ -128,7 +128,7 @@ namespace UnityEngine {
 		bool Receive(string methodName) {
 			bool received = false;
 			if (activeInHierarchy)
-				foreach (Component c in components.ToArray())
+				foreach (Component c in components)
 					received |= Host.Call(c, methodName);
 			return received;
 		}

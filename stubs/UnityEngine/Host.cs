@@ -12,7 +12,7 @@ using System.Reflection;
 namespace UnityEngine {
 	public static class Host {
 		// Game seconds a frame lasts at timeScale 1.
-		public static float frameTime = 0.02f;
+		const float FRAME_TIME = 0.02f;
 		// Set by Application.Quit.
 		public static bool quit;
 		internal static List<GameObject> objects = new List<GameObject>();
@@ -30,7 +30,7 @@ namespace UnityEngine {
 		public static void Frame() {
 			Input.NextFrame();
 			Time.frameCount++;
-			Time.deltaTime = frameTime * Time.timeScale;
+			Time.deltaTime = FRAME_TIME * Time.timeScale;
 			Time.time += Time.deltaTime;
 			StartPending();
 			Tick("Update");

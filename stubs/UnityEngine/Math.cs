@@ -48,10 +48,6 @@ namespace UnityEngine {
 		public static Vector3 operator *(Vector3 a, float d) {
 			return new Vector3(a.x * d, a.y * d, a.z * d);
 		}
-
-		public override string ToString() {
-			return "(" + x + ", " + y + ", " + z + ")";
-		}
 	}
 
 	public struct Quaternion {
@@ -74,10 +70,6 @@ namespace UnityEngine {
 		public static Color Lerp(Color from, Color to, float t) {
 			t = Math.Clamp(t, 0, 1);
 			return new Color(from.r + (to.r - from.r) * t, from.g + (to.g - from.g) * t, from.b + (to.b - from.b) * t, from.a + (to.a - from.a) * t);
-		}
-
-		public override string ToString() {
-			return "RGBA(" + r + ", " + g + ", " + b + ", " + a + ")";
 		}
 	}
 
@@ -138,25 +130,19 @@ namespace UnityEngine {
 			this.origin = origin;
 			this.direction = direction;
 		}
-
-		public Vector3 GetPoint(float distance) {
-			return origin + direction * distance;
-		}
 	}
 
 	public struct RaycastHit {
 		public Collider collider;
-		public float distance;
-		public Vector3 point;
 	}
 
 	// Only the scale along the diagonal, which GUI's matrix takes.
 	public struct Matrix4x4 {
-		public float m00, m11, m22, m33;
+		public float m00, m11, m22;
 		public static readonly Matrix4x4 identity = Scale(Vector3.one);
 
 		public static Matrix4x4 Scale(Vector3 v) {
-			return new Matrix4x4 { m00 = v.x, m11 = v.y, m22 = v.z, m33 = 1 };
+			return new Matrix4x4 { m00 = v.x, m11 = v.y, m22 = v.z };
 		}
 	}
 }

@@ -57,10 +57,6 @@ namespace UnityEngine {
 			lastPlayed = clip;
 		}
 
-		public void Stop() {
-			isPlaying = false;
-		}
-
 		public void PlayOneShot(AudioClip clip) {
 			lastPlayed = clip;
 		}
@@ -123,8 +119,6 @@ namespace UnityEngine {
 				if (box != null && g.activeInHierarchy && (layerMask & 1 << g.layer) != 0 && box.bounds.IntersectRay(ray, out d) && d <= distance) {
 					distance = d;
 					hitInfo.collider = box;
-					hitInfo.distance = d;
-					hitInfo.point = ray.GetPoint(d);
 				}
 			}
 			return hitInfo.collider != null;
