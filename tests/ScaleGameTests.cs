@@ -8,7 +8,7 @@ using Xunit;
 
 public class ScaleGameTests : Scene {
 	Staff staff;
-	List<string> sounded = new List<string>();
+	List<int> sounded = new List<int>();
 
 	// The pitch of a note as an index of AllNotes, which starts at G0.
 	static int Pitch(CompleteNote n) {
@@ -30,7 +30,7 @@ public class ScaleGameTests : Scene {
 	void Run(float seconds) {
 		for (float t = Time.time + seconds; Time.time < t; Host.Frame()) {
 			if (staff.audio.lastPlayed != null)
-				sounded.Add(staff.audio.lastPlayed.name);
+				sounded.Add(Array.IndexOf(staff.noteAudios, staff.audio.lastPlayed));
 			staff.audio.lastPlayed = null;
 		}
 	}
@@ -38,7 +38,7 @@ public class ScaleGameTests : Scene {
 	void AssertDrawnScaleLaidAndSounded(Clefs clef) {
 		CompleteNote[] scale = (CompleteNote[])Private("completeScale");
 		Assert.InRange((int)Private("selectedScale"), 0, 1);
-		Assert.Equal(scale.Select(n => NoteArrays.AllNotes[Pitch(n)].ToString()), sounded.Select(name => NoteArrays.AllNotes[Array.FindIndex(staff.noteAudios, c => c.name == name)].ToString()));
+		Assert.Equal(scale.Select(Pitch), sounded);
 		List<Transform> laid = (List<Transform>)Private("allNotesList");
 		for (int i = 0; i < scale.Length; i++) {
 			Assert.Equal(300 + 10 * Step(scale[i], clef), laid[i].position.y, 3);
