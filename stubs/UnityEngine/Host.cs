@@ -94,6 +94,7 @@ namespace UnityEngine {
 		static void Remove(GameObject g) {
 			objects.Remove(g);
 			pending.RemoveAll(c => (object)c.gameObject == g);
+			awoken.RemoveAll(c => (object)c.gameObject == g);
 			routines.RemoveAll(r => (object)r.owner.gameObject == g);
 			g.destroyed = true;
 			foreach (Component c in g.components)
