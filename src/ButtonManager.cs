@@ -92,12 +92,11 @@ public class ButtonManager : MonoBehaviour {
         }
 
         accident = Options.Accidents.ToString();
-        if (Options.Accidents == Accidents.Natural) accident = string.Empty;
+        if (Options.Accidents == Accidents.Natural || Options.Accidents == Accidents.None) accident = string.Empty;
         if (Options.Accidents == Accidents.Sharp) accident = "#";
         if (Options.Accidents == Accidents.Flat) accident = "b";
         note = Options.Note.ToString() + accident;
 
-        // If no entry matches, indice keeps its previous value.
         for (int i = 0; i < notes.Length; i++)
             if (note.Equals(notes[i])) indice = i;
 

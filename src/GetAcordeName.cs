@@ -31,8 +31,7 @@ public class GetAcordeName : MonoBehaviour
         quint = Options.Quint;
         seventh = Options.Seventh;
 
-        // Any other accident value keeps the previous frame's text.
-        if (accident == Accidents.Natural) accidenteText = string.Empty;
+        if (accident == Accidents.Natural || accident == Accidents.None) accidenteText = string.Empty;
         if (accident == Accidents.Sharp) accidenteText = "#";
         if (accident == Accidents.Flat) accidenteText = "b";
 

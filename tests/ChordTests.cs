@@ -47,6 +47,10 @@ public class ChordTests : Scene {
 	public void ArrowsStepTheChordAndItsSymbolAndNotesShow() {
 		MakeBuilder();
 		Assert.Equal("C", symbol.text);
+		Step(ButtonSelector.Type.Root, DOWN);
+		Assert.Equal("D", symbol.text);
+		Assert.Equal("D1", NoteText(ButtonSelector.Type.Third));
+		Step(ButtonSelector.Type.Root, UP);
 		Step(ButtonSelector.Type.Accident, DOWN);
 		Assert.Equal("#", selectors[1].textMesh.text);
 		Assert.Equal("C#1", NoteText(ButtonSelector.Type.Third));
@@ -58,6 +62,9 @@ public class ChordTests : Scene {
 		Assert.Equal("C#0", NoteText(ButtonSelector.Type.Quint));
 		Assert.Equal("C#3", NoteText(ButtonSelector.Type.Sevent));
 		Assert.Equal("C#m7", symbol.text);
+		Step(ButtonSelector.Type.Root, UP);
+		Assert.Equal("Bm7", symbol.text);
+		Assert.Equal("B0 B0 B3", NoteText(ButtonSelector.Type.Third) + " " + NoteText(ButtonSelector.Type.Quint) + " " + NoteText(ButtonSelector.Type.Sevent));
 	}
 
 	[Fact]
