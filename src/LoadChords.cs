@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The readings of the chord chosen (Options.Note, Options.Accidents, Options.Suffixes) in the major
-/// key chosen (Options.MajorTonality): its grade and its function.
+/// key chosen (Options.MajorTonality, Options.MajorTonalityAccident): its grade and its function.
 /// </summary>
 public class LoadChords {
 	//Semitones from C of each note, and from the tonic of each degree
@@ -19,6 +19,8 @@ public class LoadChords {
 		int d = semitones[(int)Options.Note] - semitones[(int)Options.MajorTonality] + 12;
 		if (Options.Accidents == Accidents.Sharp) d++;
 		if (Options.Accidents == Accidents.Flat) d--;
+		if (Options.MajorTonalityAccident == Accidents.Sharp) d--;
+		if (Options.MajorTonalityAccident == Accidents.Flat) d++;
 		d %= 12;
 
 		for (int i = 0; i < 7; i++)

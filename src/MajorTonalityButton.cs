@@ -34,6 +34,7 @@ public class MajorTonalityButton : MonoBehaviour {
 	
 	void OnTap() {
 		Options.MajorTonality = majorTonality;
+		Options.MajorTonalityAccident = accident;
 		Application.LoadLevel(scene);	
 	}
 	

@@ -18,6 +18,7 @@ public class Options {
 	public static QuintOptions Quint;
 	public static SeventhOptions Seventh;
 	public static Notes MajorTonality;
+	public static Accidents MajorTonalityAccident;
 	public static Suffixes Suffixes;
 
 	public static string TheoryFile;

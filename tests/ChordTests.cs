@@ -122,11 +122,11 @@ public class ChordTests : Scene {
 		Assert.Equal("SelectTonality", Application.loadedLevelName);
 
 		MajorTonalityButton key = Button<MajorTonalityButton>(null, typeof(TextMesh));
-		key.majorTonality = Notes.C;
-		key.accident = Accidents.Natural;
+		key.majorTonality = Notes.B;
+		key.accident = Accidents.Flat;
 		key.scene = "ChordResult";
 		Tap(key);
-		Assert.Equal("C", key.GetComponent<TextMesh>().text);
+		Assert.Equal("Bb", key.GetComponent<TextMesh>().text);
 
 		TextMesh label = Make("Label", null, typeof(TextMesh), typeof(NoteLabel)).GetComponent<TextMesh>();
 		ChordResultSet[] results = new ChordResultSet[3];
@@ -138,7 +138,7 @@ public class ChordTests : Scene {
 		}
 		Host.Frame();
 		Assert.Equal("C#", label.text);
-		Assert.Equal(new[] { "VIIdim7/II", "VIIdim7/IV", "" }, Array.ConvertAll(results, r => r.grade.text));
+		Assert.Equal(new[] { "VIIdim7/III", "VIIdim7/V", "" }, Array.ConvertAll(results, r => r.grade.text));
 		Assert.Equal(new[] { "Dominante secundária", "Dominante secundária", "" }, Array.ConvertAll(results, r => r.function.text));
 	}
 
@@ -147,11 +147,13 @@ public class ChordTests : Scene {
 	[InlineData(Notes.E, Accidents.Flat, Suffixes._7, Notes.B, 0, "V7/VI", "Dominante secundária")]
 	[InlineData(Notes.B, Accidents.None, Suffixes.dim7, Notes.C, 0, "VIIdim7", "Dominante")]
 	[InlineData(Notes.A, Accidents.Flat, Suffixes.Maj7, Notes.F, 0, "", "")]
-	public void ReadingsOfAChordInAKey(Notes note, Accidents accident, Suffixes suffixe, Notes key, int priority, string grade, string function) {
+	[InlineData(Notes.C, Accidents.Sharp, Suffixes._7, Notes.F, 0, "V7", "Dominante", Accidents.Sharp)]
+	public void ReadingsOfAChordInAKey(Notes note, Accidents accident, Suffixes suffixe, Notes key, int priority, string grade, string function, Accidents keyAccident = Accidents.None) {
 		Options.Note = note;
 		Options.Accidents = accident;
 		Options.Suffixes = suffixe;
 		Options.MajorTonality = key;
+		Options.MajorTonalityAccident = keyAccident;
 		Assert.Equal(new[] { grade, function }, LoadChords.GetAnalise(priority));
 	}
 }
