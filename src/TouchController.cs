@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// Turns the mouse into a touch, finger 0, each frame and offers it to the processors in the order
-/// they were added, until one claims it. A screen starts with none.
+/// they were added, BackGroundBlocking last, until one claims it. A screen starts with none.
 /// </summary>
 public class TouchController : MonoBehaviour {
 	public List<TouchProcessor> processors = new List<TouchProcessor>();
@@ -20,13 +20,14 @@ public class TouchController : MonoBehaviour {
 		return controller;
 	}
 
-	//One processor of each type
+	//One processor of each type, each new one before BackGroundBlocking
 	public static void AddTouchProcessor(Type type) {
 		TouchController controller = Get();
 		foreach (TouchProcessor p in controller.processors)
 			if (p.GetType() == type)
 				return;
-		controller.processors.Add((TouchProcessor)Activator.CreateInstance(type));
+		int last = controller.processors.FindIndex(p => p is BackGroundBlocking);
+		controller.processors.Insert(last < 0 ? controller.processors.Count : last, (TouchProcessor)Activator.CreateInstance(type));
 	}
 
 	//Keeps the current touch from every processor until it ends

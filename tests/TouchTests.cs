@@ -34,9 +34,9 @@ public class TouchTests : Scene {
 	public void BlockButtonClaimsAndBlocksWhatNoButtonTook() {
 		Recorder.phases.Clear();
 		TouchController.AddTouchProcessor(typeof(Recorder));
+		Make("Block", null, typeof(BlockButton));
 		GoButton go = Button<GoButton>();
 		go.scene = "MainMenu";
-		Make("Block", null, typeof(BlockButton));
 		Host.Frame();
 
 		Host.Click(new Vector2(900, 700));
