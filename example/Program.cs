@@ -21,12 +21,16 @@ public static class Program {
 		Console.WriteLine("Type 1 (major) or 2 (minor) and Enter for each scale heard; end the input to stop.");
 		Sound(staff, 3);
 
+		// A button sounds its clip when the game takes it as a wrong answer.
+		AudioSource[] wrongSounds = staff.buttonsMajorMinor.GetComponentsInChildren<AudioSource>();
 		string key;
 		while ((key = Console.ReadLine()) != null) {
 			int hits = Score.Hits;
+			foreach (AudioSource s in wrongSounds)
+				s.lastPlayed = null;
 			Host.KeyDown(key.Trim());
 			Host.Frame();
-			Console.WriteLine(Score.Hits > hits ? "Right!" : "Wrong.");
+			Console.WriteLine(Score.Hits > hits ? "Right!" : Array.Exists(wrongSounds, s => s.lastPlayed != null) ? "Wrong." : "Type 1 or 2.");
 			Sound(staff, 5);
 			Console.WriteLine("Score: " + Score.Hits + " right, " + Score.Misses + " wrong");
 		}

@@ -129,7 +129,7 @@ public class ScaleGameTests : Scene {
 	public void TheExamplePlaysFromTypedKeys() {
 		Options.Clef = Clefs.Treble;
 		int answered = Score.Hits + Score.Misses;
-		Console.SetIn(new StringReader("1\n2\n"));
+		Console.SetIn(new StringReader("1\n\n2\n"));
 		Program.Main(new string[0]);
 		string[] lines = Log();
 		Assert.Equal(3, lines.Count(l => l.StartsWith("Sounded:") && l.Split(' ').Length == 9));
