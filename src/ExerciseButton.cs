@@ -53,6 +53,7 @@ public class ExerciseButton : MonoBehaviour
         Options.Mode = GameModes.Carrer;
         Options.Level = level;
         Options.Clef = clef;
+        Options.Type = type;
         Application.LoadLevel(scene);
     }
 }

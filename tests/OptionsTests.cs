@@ -70,6 +70,7 @@ public class OptionsTests : Scene {
 	[Fact]
 	public void ExerciseListOpensLevelsUpToOnePastTheLast() {
 		Options.InputMode = InputModes.MajorMinor;
+		Options.Type = Types.DescMelodic;
 		Profile.SetInt("LastLevelMajorMinor", 1);
 		Profile.SetInt("JustUnlockedLevelMajorMinor", 1);
 		ExerciseButton[] levels = new ExerciseButton[4];
@@ -77,6 +78,7 @@ public class OptionsTests : Scene {
 			levels[i] = Button<ExerciseButton>(null, typeof(Renderer), typeof(Animation));
 			levels[i].level = i;
 			levels[i].clef = Clefs.Bass;
+			levels[i].type = Types.AscMelodic;
 			levels[i].lockedColor = Color.red;
 			levels[i].lockSymbol = Make("Lock", levels[i]);
 		}
@@ -94,6 +96,7 @@ public class OptionsTests : Scene {
 		Assert.Equal(GameModes.Carrer, Options.Mode);
 		Assert.Equal(2, Options.Level);
 		Assert.Equal(Clefs.Bass, Options.Clef);
+		Assert.Equal(Types.AscMelodic, Options.Type);
 		Assert.Equal("GameStaffComplete", Application.loadedLevelName);
 	}
 
