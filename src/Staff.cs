@@ -241,6 +241,7 @@ public class Staff : MonoBehaviour {
 		PositionNote(noteSecond, noteSecondAccident, intervalNote, intervalNote.Accident, noteIntervalOriginalX, accidentOffset);
 
 		Show();
+		StopSounds();
 		PlaySounds();
 		
 		buttons.BroadcastMessage ("Unlock");
@@ -303,7 +304,7 @@ public class Staff : MonoBehaviour {
 	private void StopSounds() {
 		NoteOff();
 		isPlayingNotes = false;
-		StopAllCoroutines ();
+		StopCoroutine ("PlaySoundsCoroutine");
 	}
 	
 	private void UpdateAuxiliarLines(Transform note, CompleteNote completeNote) {

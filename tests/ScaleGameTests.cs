@@ -86,6 +86,7 @@ public class ScaleGameTests : Scene {
 		Assert.True(wrongButton.renderer.material.color.g < 0.1f);
 		Assert.True(rightButton.renderer.material.color.r < 0.1f);
 		Assert.Equal("wrong", wrongButton.audio.lastPlayed.name);
+		Tap(staff);
 		Run(Options.ErrorTime - 0.1f);
 		Assert.Equal(misses, Score.Misses);
 		sounded.Clear();

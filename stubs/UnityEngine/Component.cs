@@ -104,11 +104,11 @@ namespace UnityEngine {
 	public class MonoBehaviour : Behaviour {
 		// Runs the named IEnumerator method of this script up to its first yield; Host.Frame goes on with it.
 		public void StartCoroutine(string methodName) {
-			Host.StartCoroutine(this, (IEnumerator)Host.Find(GetType(), methodName).Invoke(this, null));
+			Host.StartCoroutine(this, (IEnumerator)Host.Find(GetType(), methodName).Invoke(this, null), methodName);
 		}
 
-		public void StopAllCoroutines() {
-			Host.routines.RemoveAll(r => r.owner == this);
+		public void StopCoroutine(string methodName) {
+			Host.routines.RemoveAll(r => r.owner == this && r.name == methodName);
 		}
 	}
 

@@ -24,6 +24,7 @@ namespace UnityEngine {
 		internal class Routine {
 			public MonoBehaviour owner;
 			public IEnumerator steps;
+			public string name;
 			public float resumeAt;
 		}
 
@@ -130,10 +131,11 @@ namespace UnityEngine {
 					Call(b, methodName);
 		}
 
-		internal static void StartCoroutine(MonoBehaviour owner, IEnumerator steps) {
+		internal static void StartCoroutine(MonoBehaviour owner, IEnumerator steps, string name) {
 			Routine r = new Routine();
 			r.owner = owner;
 			r.steps = steps;
+			r.name = name;
 			routines.Add(r);
 			Step(r);
 		}
