@@ -27,7 +27,7 @@ public class AudioButton : MonoBehaviour
         AudioManager.SetBGSVolume(0.2f);
 
         //Load the last state selected
-        int lastState = Profile.GetInt("Current.Bgs", -1);
+        int lastState = Profile.GetInt(ProfileStrings.CURRENT_BGS, -1);
         // A negative stored value means nothing was saved, so the field's default state is
         // applied.
         if (lastState < 0) SetState(state);
@@ -56,7 +56,7 @@ public class AudioButton : MonoBehaviour
 		}
 
         //Save the current state in the profile
-        Profile.SetInt("Current.Bgs", (int)state);
+        Profile.SetInt(ProfileStrings.CURRENT_BGS, (int)state);
 	}
 
     //Refresh the graphs

@@ -29,7 +29,7 @@ public class AudioMenuButton : MonoBehaviour {
         AudioManager.SetBGSVolume(1f);
 
         //Load the last state selected
-        selectedMusic = (BGSOptions) Profile.GetInt("Current.Bgs", -1);
+        selectedMusic = (BGSOptions) Profile.GetInt(ProfileStrings.CURRENT_BGS, -1);
         // SetState also writes the loaded value back under Current.Bgs, the same key AudioButton
         // uses.
         SetState(selectedMusic);
@@ -59,7 +59,7 @@ public class AudioMenuButton : MonoBehaviour {
         }
 
         //Save the current state in the profile
-        Profile.SetInt("Current.Bgs", (int)state);
+        Profile.SetInt(ProfileStrings.CURRENT_BGS, (int)state);
     }
 
     //Refresh the graphs
