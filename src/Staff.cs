@@ -207,7 +207,7 @@ public class Staff : MonoBehaviour {
 		}
 		
 		//Start position first note
-		float accidentOffset = 0.110307395f / (completeScale.Length - 1f);
+		float accidentOffset = NOTE_ACCIDENTED_OFFSET * 7 / (completeScale.Length - 1f);
 		
 		allNotesList.Clear();
 		allNotesList.Add(note);
