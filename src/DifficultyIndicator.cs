@@ -8,21 +8,17 @@ public class DifficultyIndicator : MonoBehaviour {
 		
 		if(current)
 		{
-			var currentMode = Options.InputMode;
-			difficulty = Profile.GetInt("Difficulty" + currentMode, 0);
+			difficulty = Profile.GetInt("Difficulty" + Options.InputMode, 0);
 		}
 		
 		var parent = transform.parent;
 		
 		if(parent != null)
 		{
-			var mode = parent.GetComponent<ExerciseModeButton>().mode;
-			difficulty = Profile.GetInt("Difficulty" + mode, 0);
+			difficulty = Profile.GetInt("Difficulty" + parent.GetComponent<ExerciseModeButton>().mode, 0);
 		}
 		
-		string text = Difficulties.Labels[difficulty];
-		
-		GetComponent<TextMesh>().text = text;
+		GetComponent<TextMesh>().text = Difficulties.Labels[difficulty];
 	}
 	
 	// Update is called once per frame

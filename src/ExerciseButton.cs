@@ -48,12 +48,11 @@ public class ExerciseButton : MonoBehaviour
 
     void OnTap()
     {
-        // Always loads the career staff scene, whatever the input mode.
-        string scene = "GameStaffComplete";
         Options.Mode = GameModes.Carrer;
         Options.Level = level;
         Options.Clef = clef;
         Options.Type = type;
-        Application.LoadLevel(scene);
+        // Always loads the career staff scene, whatever the input mode.
+        Application.LoadLevel("GameStaffComplete");
     }
 }
