@@ -23,18 +23,18 @@ public class LoadChords {
 		if (Options.MajorTonalityAccident == Accidents.Flat) d++;
 		d %= 12;
 
-		for (int i = 0; i < 7; i++)
+		for (int i = 0; i < semitones.Length; i++)
 			if (d == semitones[i] && Options.Suffixes == suffixes[i])
 				readings.Add(new string[] { grades[i], functions[i] });
 
 		//A 7 chord a fifth above degree II to VI
-		for (int i = 1; i < 6; i++)
+		for (int i = 1; i < degrees.Length; i++)
 			if (Options.Suffixes == Suffixes._7 && d == (semitones[i] + 7) % 12)
 				readings.Add(new string[] { "V7/" + degrees[i], "Dominante secundária" });
 
 		//A dim7 chord, from each of its roots, a semitone below degree I to VI
 		for (int r = d; r < d + 12 && Options.Suffixes == Suffixes.dim7; r += 3)
-			for (int i = 0; i < 6; i++)
+			for (int i = 0; i < degrees.Length; i++)
 				if (r % 12 == (semitones[i] + 11) % 12)
 					readings.Add(i == 0 ? new string[] { "VIIdim7", "Dominante" } : new string[] { "VIIdim7/" + degrees[i], "Dominante secundária" });
 
